@@ -1,4 +1,3 @@
-using UnityEngine.UI;
 using UnityEngine;
 
 public class BlackScript : MonoBehaviour
@@ -21,7 +20,7 @@ public class BlackScript : MonoBehaviour
         spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         color = spriteRenderer.color;
 
-        if (endButton.gameObject.GetComponent<FadeTrigger>().activated)
+        if (endButton.gameObject.GetComponent<EndButtonScript>().activated)
         {
             // darken latches, so the fade continues even if activated becomes false later.
             darken = true;
