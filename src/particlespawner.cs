@@ -13,7 +13,7 @@ public class particlespawner : MonoBehaviour
     public GameObject particlefab;
     public float velocitytospawn;
     public float spawnoffset;
-    private Vector3 body;
+    private Vector3 velocity;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,10 +26,10 @@ public class particlespawner : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        body = corpsebody.GetComponent<Rigidbody>().velocity;
+        velocity = corpsebody.GetComponent<Rigidbody>().velocity;
         // Tests the product of the three components. For example, velocity (2, 3, 1) gives 6,
         // which spawns if velocitytospawn ≤ 6.
-        if (body.x * body.y * body.z >= velocitytospawn)
+        if (velocity.x * velocity.y * velocity.z >= velocitytospawn)
         {
             Debug.Log(counter);
             // The slot still holds the oldest particle, so it is removed before reuse.
