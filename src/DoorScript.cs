@@ -10,7 +10,7 @@ public class DoorScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        touchPlayer = false;;
+        touchPlayer = false;
 	}
 	
 	// Update is called once per frame

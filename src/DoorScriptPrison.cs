@@ -14,7 +14,7 @@ public class DoorScriptPrison : MonoBehaviour
     void Start()
     {
         // The door stays shut until a player touch passes the check below.
-        touchPlayer = false; ;
+        touchPlayer = false;
     }
 
     // Update is called once per frame
